@@ -167,7 +167,6 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float timeScale = 1;
-        public static float time => (float)Engine.now;
     }
 
     /// <summary>The stand-in's frame driver (not Unity API), for the start and the tests.</summary>
