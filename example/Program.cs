@@ -10,11 +10,17 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-int loaded = -1;
-Engine.SceneLoaded += index => loaded = index;
+var before = Snapshot();
+// A scene load reports what changed up to it, then the changes are counted from the scene just built.
+Engine.SceneLoaded += index =>
+{
+    Report(before);
+    Console.WriteLine($"  scene {index} loaded");
+    before = Snapshot();
+};
 Scenes.Register();
 SceneManager.LoadScene(0);
-Frame(Snapshot());
+Frame();
 
 string line;
 while ((line = Console.ReadLine()) != null)
@@ -22,10 +28,10 @@ while ((line = Console.ReadLine()) != null)
     var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
     if (words.Length == 0) continue;
     Console.WriteLine("> " + line.Trim());
-    var before = Snapshot();
+    before = Snapshot();
     var why = Run(words);
     if (why != null) Console.WriteLine("  " + why);
-    else Frame(before);
+    else Frame();
 }
 
 string Run(string[] words)
@@ -63,15 +69,10 @@ string Run(string[] words)
     return null;
 }
 
-// Runs one frame and reports it; after a scene load, one more, in which the new scene's scripts start.
-void Frame((Dictionary<GameObject, bool>, Dictionary<Text, string>, Dictionary<string, object>) before)
+// Runs one frame and reports what changed. A load the command asked is applied as the frame begins, so the new
+// scene's scripts start in it.
+void Frame()
 {
-    loaded = -1;
-    Engine.Step();
-    Report(before);
-    if (loaded < 0) return;
-    Console.WriteLine($"  scene {loaded} loaded");
-    before = Snapshot();
     Engine.Step();
     Report(before);
 }

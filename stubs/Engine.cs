@@ -208,9 +208,11 @@ namespace UnityEngine
         /// <summary>Every object not destroyed, active or not.</summary>
         public static GameObject[] Objects => objects.ToArray();
 
-        /// <summary>Runs one frame: 1/60 s times Time.timeScale, then due Invokes and coroutines, then a scene load.</summary>
+        /// <summary>Runs one frame: a scene load asked between frames, 1/60 s times Time.timeScale, then due Invokes
+        /// and coroutines, then a scene load asked in the frame.</summary>
         public static void Step()
         {
+            if (pending >= 0) Load();
             frames++;
             Time.deltaTime = Time.timeScale / 60f;
             now += Time.deltaTime;

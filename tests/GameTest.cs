@@ -28,7 +28,6 @@ public abstract class GameTest
     {
         SceneManager.LoadScene(scene);
         Engine.Step();
-        Engine.Step();
     }
 
     /// <summary>From the menu, picks the play time and plays the last car, as a player does.</summary>
@@ -37,7 +36,6 @@ public abstract class GameTest
         if (MenuScript == null) Load(0);
         ToMenu("TimeClicked", time);
         ToMenu("PlayFunc");
-        Engine.Step();
         return GameObject.FindGameObjectWithTag("Player").GetComponent<RCC_CarControllerV3>();
     }
 
