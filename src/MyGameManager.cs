@@ -744,6 +744,9 @@ public class MyGameManager : MonoBehaviour
         Handheld.StartActivityIndicator();
         PlayerPrefs.SetInt("Contin", 1);
         Loading.SetActive(true);
+        h1.SetActive(true);
+        h2.SetActive(true);
+        Driver.SetActive(true);
         Object.Destroy(CarCamera.gameObject);
         Object.Destroy(PlayerCar.GetComponent<Detectors>());
         SceneManager.LoadScene(1);
