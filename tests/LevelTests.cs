@@ -150,20 +150,25 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void RestartAndNextReloadTheLevelAndGotomenuLoadsTheMenu()
+    public void RestartAndNextReloadAWorkingLevelAndGotomenuLoadsTheMenu()
     {
         var car = Drive(120);
-        var first = LevelScript;
-        ToLevel("Restart");
-        Engine.Step();
-        Assert.NotSame(first, LevelScript);
-        Assert.Single(car.GetComponentsInChildren<Detectors>());
-        ToLevel("Next");
-        Engine.Step();
+        foreach (var reload in new[] { "Restart", "Next", "Restart" })
+        {
+            var level = LevelScript;
+            var log = Log(() =>
+            {
+                ToLevel(reload);
+                Engine.Run(1);
+                ToLevel("CamClick");
+            });
+            Assert.NotSame(level, LevelScript);
+            Assert.Single(car.GetComponentsInChildren<Detectors>());
+            Assert.DoesNotContain("Exception", log);
+            Assert.True(!On("Driver") && LevelScript.InnerCamera.localPosition.z == 0);
+        }
         Assert.Equal(1, Saved("Contin"));
-        Assert.NotNull(LevelScript);
         ToLevel("Gotomenu");
-        Engine.Step();
         Assert.NotNull(MenuScript);
         Assert.Null(LevelScript);
         Assert.True(On("TimeScreen"));
