@@ -813,9 +813,7 @@ public class MyGameManager : MonoBehaviour
             CurrentCashPlace.text = CurrentScore.ToString();
             ScoreAnim.gameObject.SetActive(true);
             ScoreAnim.text = "+" + score.ToString();
-            // CancelInvoke with no argument cancels every pending Invoke on this component,
-            // including OnTimer, Adoff and SucessOff, not just offscoreanim.
-            CancelInvoke();
+            CancelInvoke("offscoreanim");
             Invoke("offscoreanim", 2);
             prevScoreTimes++;
             ScoreTimes.text = prevScoreTimes.ToString() + "x";
@@ -830,7 +828,7 @@ public class MyGameManager : MonoBehaviour
             ScoreAnim.gameObject.SetActive(false);
             ScoreAnim.gameObject.SetActive(true);
             ScoreAnim.text = "+" + score.ToString();
-            CancelInvoke();
+            CancelInvoke("offscoreanim");
             Invoke("offscoreanim", 2);
             prevScoreTimes = 0;
             ScoreTimes.text = string.Empty;

@@ -153,6 +153,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => Engine.timers.Add(new Engine.Timer(this, methodName, null, time));
         public void CancelInvoke() => Engine.timers.RemoveAll(t => t.owner == this && t.method != null);
+        public void CancelInvoke(string methodName) => Engine.timers.RemoveAll(t => t.owner == this && t.method == methodName);
         public void StartCoroutine(IEnumerator routine) => Engine.Resume(new Engine.Timer(this, null, routine, 0));
         public static void print(object message) => Debug.Log(message);
     }

@@ -112,6 +112,7 @@ public class RuleTests : GameTest
         Send("Car1", "OnCollisionEnter");
         Assert.False(On("ScoreTimes"));
         Assert.Equal("", Text("ScoreTimes"));
+        Assert.Equal("01:56", Text("TextTimer"));
     }
 
     [Theory]
