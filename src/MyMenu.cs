@@ -323,7 +323,7 @@ public class MyMenu : MonoBehaviour {
             PlayerPrefs.SetInt("GBox", 1);
             PlayerPrefs.SetInt("Time", 0);
 
-            PlayerPrefs.SetString("PlayDate", Convert.ToString(System.DateTime.Now));
+            PlayerPrefs.SetString("PlayDate", Convert.ToString(System.DateTime.Now, System.Globalization.CultureInfo.InvariantCulture));
             PlayerPrefs.SetInt("ClaimValue", 0);
             PlayerPrefs.SetInt("FT", 1);
         }
@@ -419,12 +419,12 @@ public class MyMenu : MonoBehaviour {
     public void StartTimeCheck()
     {
         string datestring = PlayerPrefs.GetString("PlayDate");
-        var displaydate = System.DateTime.Parse(datestring);
+        var displaydate = System.DateTime.Parse(datestring, System.Globalization.CultureInfo.InvariantCulture);
         var currentTime = System.DateTime.Now;
         var timeSpan = currentTime.Subtract(displaydate);
         if (timeSpan.Days >= 1)
         {
-            string datePlay = Convert.ToString(currentTime);
+            string datePlay = Convert.ToString(currentTime, System.Globalization.CultureInfo.InvariantCulture);
             PlayerPrefs.SetString("PlayDate", datePlay);
             PlayerPrefs.SetInt("ClaimValue", PlayerPrefs.GetInt("ClaimValue") + 1);
             ClaimValue = PlayerPrefs.GetInt("ClaimValue");

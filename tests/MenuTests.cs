@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -29,8 +30,20 @@ public class MenuTests : GameTest
     [Fact]
     public void ADayOldPlayDateRaisesTheClaimAndDailyGiftOpensTheRewards()
     {
-        Load(0);
-        PlayerPrefs.SetString("PlayDate", DateTime.Now.AddDays(-1).ToString());
+        var culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("fa-IR");
+            Load(0);
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Load(0);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+        Assert.Equal(0, Saved("ClaimValue"));
+        PlayerPrefs.SetString("PlayDate", DateTime.Now.AddDays(-1).ToString(CultureInfo.InvariantCulture));
         Load(0);
         Assert.Equal(1, Saved("ClaimValue"));
         Assert.True(On("RedSignforDailyRewards"));

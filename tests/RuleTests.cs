@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -149,7 +150,7 @@ public class RuleTests : GameTest
     public void TheDailyRewardWaitsADayAndSkipsAClaimedDay(int hoursAgo, int claimed, int claim)
     {
         Load(0);
-        PlayerPrefs.SetString("PlayDate", DateTime.Now.AddHours(-hoursAgo).ToString());
+        PlayerPrefs.SetString("PlayDate", DateTime.Now.AddHours(-hoursAgo).ToString(CultureInfo.InvariantCulture));
         PlayerPrefs.SetInt("Claimed1", claimed);
         Load(0);
         Assert.Equal(claim, Saved("ClaimValue"));
