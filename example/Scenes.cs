@@ -55,7 +55,7 @@ public static class Scenes
         {
             var place = (Transform)typeof(MyMenu).GetField("CamPos" + i).GetValue(menu);
             place.position = new Vector3(0, i, -5 * i);
-            place.rotation = new Quaternion(0.05f * i, 0.1f * i, 0, 1);
+            place.rotation = new Quaternion(0.05f * i, 0.1f * i, 0, (float)Math.Sqrt(1 - 0.0125 * i * i));
         }
         Fill(new GameObject("CarPanel").AddComponent<CarPanel>(), "");
     }

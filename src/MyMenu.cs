@@ -728,9 +728,7 @@ public class MyMenu : MonoBehaviour {
             CameraTransform.position = temppos;
 
             Quaternion tempRot = CameraTransform.rotation;
-            tempRot.x = Mathf.Lerp(tempRot.x, CamPos1.rotation.x, Time.deltaTime * CamChangeSpeed);
-            tempRot.y = Mathf.Lerp(tempRot.y, CamPos1.rotation.y, Time.deltaTime * CamChangeSpeed);
-            tempRot.z = Mathf.Lerp(tempRot.z, CamPos1.rotation.z, Time.deltaTime * CamChangeSpeed);
+            tempRot = Quaternion.Lerp(tempRot, CamPos1.rotation, Time.deltaTime * CamChangeSpeed);
             CameraTransform.rotation = tempRot;
         }
         else if (CamPos2bool)
@@ -742,9 +740,7 @@ public class MyMenu : MonoBehaviour {
             CameraTransform.position = temppos;
 
             Quaternion tempRot = CameraTransform.rotation;
-            tempRot.x = Mathf.Lerp(tempRot.x, CamPos2.rotation.x, Time.deltaTime * CamChangeSpeed);
-            tempRot.y = Mathf.Lerp(tempRot.y, CamPos2.rotation.y, Time.deltaTime * CamChangeSpeed);
-            tempRot.z = Mathf.Lerp(tempRot.z, CamPos2.rotation.z, Time.deltaTime * CamChangeSpeed);
+            tempRot = Quaternion.Lerp(tempRot, CamPos2.rotation, Time.deltaTime * CamChangeSpeed);
             CameraTransform.rotation = tempRot;
         }
         else if (CamPos3bool)
@@ -756,9 +752,7 @@ public class MyMenu : MonoBehaviour {
             CameraTransform.position = temppos;
 
             Quaternion tempRot = CameraTransform.rotation;
-            tempRot.x = Mathf.Lerp(tempRot.x, CamPos3.rotation.x, Time.deltaTime * CamChangeSpeed2);
-            tempRot.y = Mathf.Lerp(tempRot.y, CamPos3.rotation.y, Time.deltaTime * CamChangeSpeed2);
-            tempRot.z = Mathf.Lerp(tempRot.z, CamPos3.rotation.z, Time.deltaTime * CamChangeSpeed2);
+            tempRot = Quaternion.Lerp(tempRot, CamPos3.rotation, Time.deltaTime * CamChangeSpeed2);
             CameraTransform.rotation = tempRot;
         }
         else if (CamPos4bool)
@@ -770,9 +764,7 @@ public class MyMenu : MonoBehaviour {
             CameraTransform.position = temppos;
 
             Quaternion tempRot = CameraTransform.rotation;
-            tempRot.x = Mathf.Lerp(tempRot.x, CamPos4.rotation.x, Time.deltaTime * CamChangeSpeed2);
-            tempRot.y = Mathf.Lerp(tempRot.y, CamPos4.rotation.y, Time.deltaTime * CamChangeSpeed2);
-            tempRot.z = Mathf.Lerp(tempRot.z, CamPos4.rotation.z, Time.deltaTime * CamChangeSpeed2);
+            tempRot = Quaternion.Lerp(tempRot, CamPos4.rotation, Time.deltaTime * CamChangeSpeed2);
             CameraTransform.rotation = tempRot;
         }
         if (isRightTurn)
