@@ -1230,7 +1230,7 @@ public class MyMenu : MonoBehaviour {
         {
             VideoButton.SetActive(false);
         }
-        #region man_dandiya_zwei
+        #region PaidCars
         if (carValue == 14)
         {
             if (CarOpeningValues[13] != 1)
@@ -1301,7 +1301,7 @@ public class MyMenu : MonoBehaviour {
         {         
             VideoButton.SetActive(false);
         }
-        #region man_dandiya_zwei
+        #region PaidCars
         if (carValue == 14)
         {
             if (CarOpeningValues[13] != 1)
@@ -1365,7 +1365,7 @@ public class MyMenu : MonoBehaviour {
                     PriceTag.SetActive(false);
                     VideoButton.SetActive(false);
                     TempCarValue = carValue;
-                    if ((Timetogarage || Modetogarage))
+                    if (Timetogarage || Modetogarage)
                     {
                         ContinueButton.SetActive(true);
                     }
@@ -2561,7 +2561,7 @@ public class MyMenu : MonoBehaviour {
         CarOpeningValues[c - 1] = 1;
         VideoButton.SetActive(false);
     }
-    #region man_dandiya_zwei
+    #region PaidCars
     public void BuycarPayButton()
     {
         print("购买车辆");
