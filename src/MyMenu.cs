@@ -727,9 +727,7 @@ public class MyMenu : MonoBehaviour {
             temppos.z = Mathf.Lerp(temppos.z, CamPos1.position.z, Time.deltaTime * CamChangeSpeed);
             CameraTransform.position = temppos;
 
-            Quaternion tempRot = CameraTransform.rotation;
-            tempRot = Quaternion.Lerp(tempRot, CamPos1.rotation, Time.deltaTime * CamChangeSpeed);
-            CameraTransform.rotation = tempRot;
+            CameraTransform.rotation = Quaternion.Lerp(CameraTransform.rotation, CamPos1.rotation, Time.deltaTime * CamChangeSpeed);
         }
         else if (CamPos2bool)
         {
@@ -739,9 +737,7 @@ public class MyMenu : MonoBehaviour {
             temppos.z = Mathf.Lerp(temppos.z, CamPos2.position.z, Time.deltaTime * CamChangeSpeed);
             CameraTransform.position = temppos;
 
-            Quaternion tempRot = CameraTransform.rotation;
-            tempRot = Quaternion.Lerp(tempRot, CamPos2.rotation, Time.deltaTime * CamChangeSpeed);
-            CameraTransform.rotation = tempRot;
+            CameraTransform.rotation = Quaternion.Lerp(CameraTransform.rotation, CamPos2.rotation, Time.deltaTime * CamChangeSpeed);
         }
         else if (CamPos3bool)
         {
@@ -751,9 +747,7 @@ public class MyMenu : MonoBehaviour {
             temppos.z = Mathf.Lerp(temppos.z, CamPos3.position.z, Time.deltaTime * CamChangeSpeed2);
             CameraTransform.position = temppos;
 
-            Quaternion tempRot = CameraTransform.rotation;
-            tempRot = Quaternion.Lerp(tempRot, CamPos3.rotation, Time.deltaTime * CamChangeSpeed2);
-            CameraTransform.rotation = tempRot;
+            CameraTransform.rotation = Quaternion.Lerp(CameraTransform.rotation, CamPos3.rotation, Time.deltaTime * CamChangeSpeed2);
         }
         else if (CamPos4bool)
         {
@@ -763,9 +757,7 @@ public class MyMenu : MonoBehaviour {
             temppos.z = Mathf.Lerp(temppos.z, CamPos4.position.z, Time.deltaTime * CamChangeSpeed2);
             CameraTransform.position = temppos;
 
-            Quaternion tempRot = CameraTransform.rotation;
-            tempRot = Quaternion.Lerp(tempRot, CamPos4.rotation, Time.deltaTime * CamChangeSpeed2);
-            CameraTransform.rotation = tempRot;
+            CameraTransform.rotation = Quaternion.Lerp(CameraTransform.rotation, CamPos4.rotation, Time.deltaTime * CamChangeSpeed2);
         }
         if (isRightTurn)
         {
